@@ -45,7 +45,7 @@ namespace Derle
                 provider = CodeDomProvider.CreateProvider("VisualBasic");
             if (provider != null)
             {
-                string exeFile = string.Format(@"{0}\{1}.exe", sourceFile.Directory, sourceFile.Name.Replace(".", "_"));
+                string exeFile = Path.Combine(sourceFile.DirectoryName, sourceFile.Name.Replace(".", "_") + ".exe");
                 CompilerParameters cp = new CompilerParameters();
                 cp.GenerateExecutable = true;
                 cp.OutputAssembly = exeFile;
@@ -96,7 +96,7 @@ namespace Derle
                 rtxCikisBilgileri.Text = ex.Message;
                 if (Uzanti == ".csproj" || Uzanti == ".vbproj")
                     tsslDurum.Text = "Projeyi yükleme işlemi başarısız oldu, lütfen projenizi doğruluğunu kontrol ettikden sonra tekrar deneyin.";
-                else if (Uzanti == "sln")
+                else if (Uzanti == ".sln")
                     tsslDurum.Text = "Solution'unuzu yükleme işlemi başarısız oldu, lütfen sln dosyasının içeriğinin kontrolünüm doğruluğunu kontrol ettikden sonra tekrar deneyin."; 
                 
                 btnDerle.Enabled = false;
@@ -265,7 +265,10 @@ namespace Derle
         }
         private void cmsKonumAc_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Path.GetDirectoryName(ustuntxtYol.Text));
+            //Mono klasörü masaüstünün açıcısına kendisi vermiyor, xdg-open'a biz verelim
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + Path.GetDirectoryName(ustuntxtYol.Text) + "\"");
+            else System.Diagnostics.Process.Start(Path.GetDirectoryName(ustuntxtYol.Text));
         }
         private void cmsKopyala_Click(object sender, EventArgs e)
         {
