@@ -26,6 +26,12 @@ namespace Derle
         public string OlayAdi { get; set; }
         public Image YaziButtonResim { get; set; }
 
+        public UstunTextBox()
+        {
+            //Mono'nun TextBox'a kendi koyduğu menü, ContextMenuStrip'i (cmsYol) gölgelemesin
+            ContextMenu = null;
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
