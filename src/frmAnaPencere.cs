@@ -266,9 +266,10 @@ namespace Derle
         private void cmsKonumAc_Click(object sender, EventArgs e)
         {
             //Mono klasörü masaüstünün açıcısına kendisi vermiyor, xdg-open'a biz verelim
+            string Klasor = Path.GetDirectoryName(ustuntxtYol.Text);
             if (Environment.OSVersion.Platform == PlatformID.Unix)
-                System.Diagnostics.Process.Start("xdg-open", "\"" + Path.GetDirectoryName(ustuntxtYol.Text) + "\"");
-            else System.Diagnostics.Process.Start(Path.GetDirectoryName(ustuntxtYol.Text));
+                System.Diagnostics.Process.Start("xdg-open", "\"" + Klasor + "\"");
+            else System.Diagnostics.Process.Start(Klasor);
         }
         private void cmsKopyala_Click(object sender, EventArgs e)
         {
