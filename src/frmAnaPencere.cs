@@ -66,6 +66,8 @@ namespace Derle
                 if (Uzanti == ".csproj" || Uzanti == ".vbproj")
                 {
                     col = ProjectCollection.GlobalProjectCollection;
+                    //Önceden yüklenmiş proje bellekte kalırsa LoadProject dosyayı diskten yeniden okumuyor
+                    col.UnloadAllProjects();
                     proje = col.LoadProject(DosyaYolu);
 
                     //Derle düğmesini yeniden aktif edelim
@@ -111,6 +113,7 @@ namespace Derle
         }
         private void btnDerle_Click(object sender, EventArgs e)
         {
+            if (bwDerle.IsBusy) return;
             if (File.Exists(ustuntxtYol.Text))
             {
                 log = new FileLogger();
@@ -224,7 +227,14 @@ namespace Derle
         private void bwDerle_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             string DerlemeSonucu = "";
-            if (((object[])e.Result)[1] is bool)
+            if (e.Error != null)
+            {
+                rtxCikisBilgileri.Text = e.Error.Message;
+                tsslDurum.Text = "Derleme işlemi başarısız.";
+                tsslDurum.ForeColor = Color.Red;
+                System.Media.SystemSounds.Exclamation.Play();
+            }
+            else if (((object[])e.Result)[1] is bool)
                 DurumBildirme((DerlemeTuru)((object[])e.Result)[0], (bool)(((object[])e.Result)[1]));
             else if (((object[])e.Result)[1] is BuildResultCode)
                 DerlemeSonucu = DurumBildirme((DerlemeTuru)((object[])e.Result)[0], (BuildResultCode)(((object[])e.Result)[1]));

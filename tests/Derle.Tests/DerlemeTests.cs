@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xunit;
 
@@ -24,7 +25,7 @@ namespace Derle.Tests
                 p.Yukle(yol);
                 Assert.Equal("Proje başarıyla yüklendi.", p.Durum);
 
-                p.Derle();
+                p.Derle(ikiKez: true);
                 Assert.Equal(Basari, p.Durum);
                 Assert.True(File.Exists(Path.Combine(p.Klasor, "bin", "Merhaba.exe")));
                 Assert.Contains("Merhaba.exe", p.Cikis);
@@ -33,6 +34,13 @@ namespace Derle.Tests
                 p.Derle();
                 Assert.StartsWith("Derleme işlemi başarısız.", p.Durum);
                 Assert.Contains("error CS0103", p.Cikis);
+
+                // değiştirilen proje dosyası yeniden seçilince bellekteki eski hali derlenmemeli
+                File.WriteAllText(kod, "class P { static void Main() {} }");
+                File.WriteAllText(yol, Proje("CSharp", "Program.cs").Replace("<OutputPath>bin", "<OutputPath>cikti"));
+                p.Yukle(yol);
+                p.Derle();
+                Assert.True(File.Exists(Path.Combine(p.Klasor, "cikti", "Merhaba.exe")));
             }
         }
 
@@ -104,6 +112,14 @@ namespace Derle.Tests
                 p.Derle();
                 Assert.Equal(Basari, p.Durum);
                 Assert.True(File.Exists(Path.Combine(p.Klasor, "a_vb.exe")));
+
+                // vbnc yoksa derleyici çağrısı patlar; pencere bunu başarısızlık olarak göstermeli
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", p.Klasor);
+                try { p.Derle(); }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
+                Assert.Equal("Derleme işlemi başarısız.", p.Durum);
+                Assert.NotEqual("", p.Cikis);
             }
         }
     }

@@ -56,10 +56,11 @@ namespace Derle.Tests
         public void Birak(params string[] dosyalar) =>
             Olay("ustuntxtYol_DragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, dosyalar), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 
-        /// <summary>"Şimdi Derle"ye basar ve derleme bitip sonucu pencereye yansıyana kadar bekler.</summary>
-        public void Derle()
+        /// <summary>"Şimdi Derle"ye basar (derleme sürerken bir kez daha, istenirse) ve derleme bitip sonucu pencereye yansıyana kadar bekler.</summary>
+        public void Derle(bool ikiKez = false)
         {
             Olay("btnDerle_Click", EventArgs.Empty);
+            if (ikiKez) Olay("btnDerle_Click", EventArgs.Empty);
             var bw = Alan<System.ComponentModel.BackgroundWorker>("bwDerle");
             var sure = Stopwatch.StartNew();
             while (bw.IsBusy && sure.Elapsed < TimeSpan.FromMinutes(3))
