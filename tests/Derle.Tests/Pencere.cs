@@ -22,6 +22,10 @@ namespace Derle.Tests
         static Pencere()
         {
             Environment.SetEnvironmentVariable("UseSharedCompilation", "false");
+            // Ses kartı yoksa Mono'nun her sistem sesi bir iş parçacığını hiç bitmeden meşgul eder; ALSA'ya boş çıkış verelim
+            string alsa = Path.Combine(Path.GetTempPath(), "derle_alsa.conf");
+            File.WriteAllText(alsa, "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
             Environment.SetEnvironmentVariable("PATH", Stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
