@@ -235,11 +235,11 @@ namespace Derle
                 System.Media.SystemSounds.Exclamation.Play();
             }
             else if (((object[])e.Result)[1] is bool)
-                DurumBildirme((DerlemeTuru)((object[])e.Result)[0], (bool)(((object[])e.Result)[1]));
+                DurumBildirme((DerlemeTuru)((object[])e.Result)[0], ((object[])e.Result)[1]);
             else if (((object[])e.Result)[1] is BuildResultCode)
-                DerlemeSonucu = DurumBildirme((DerlemeTuru)((object[])e.Result)[0], (BuildResultCode)(((object[])e.Result)[1]));
+                DerlemeSonucu = DurumBildirme((DerlemeTuru)((object[])e.Result)[0], ((object[])e.Result)[1]);
             else if (((object[])e.Result)[1] is CompilerErrorCollection)
-                DurumBildirme((DerlemeTuru)((object[])e.Result)[0], (CompilerErrorCollection)(((object[])e.Result)[1]));
+                DurumBildirme((DerlemeTuru)((object[])e.Result)[0], ((object[])e.Result)[1]);
 
             if (col != null)
                 col.UnregisterAllLoggers();
